@@ -6,9 +6,9 @@ using RoR2.Items;
 using UnityEngine;
 
 var raincoats = int.Parse(args[0]);
-new GameObject { name = "BepInEx_Manager" }.AddComponent<RaincoatRestored>().Awake();
+new GameObject().AddComponent<RaincoatRestored>().Awake();
 
-var character = new GameObject { name = "CommandoBody" };
+var character = new GameObject();
 var body = character.AddComponent<CharacterBody>();
 character.AddComponent<HealthComponent>();
 character.AddComponent<Inventory>().GiveItem(DLC1Content.Items.ImmuneToDebuff, raincoats);

@@ -2,10 +2,8 @@
 using UnityEngine;
 namespace BepInEx;
 [AttributeUsage(AttributeTargets.Class)]
-public class BepInPlugin(string GUID, string Name, string Version) : Attribute
+public class BepInPlugin : Attribute
 {
-    public string GUID { get; } = GUID;
-    public string Name { get; } = Name;
-    public string Version { get; } = Version;
+    public BepInPlugin(string GUID, string Name, string Version) { }
 }
 public class BaseUnityPlugin : MonoBehaviour;

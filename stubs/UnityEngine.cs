@@ -17,7 +17,7 @@ public class GameObject : Object
     readonly List<Component> components = [];
     public T AddComponent<T>() where T : Component, new()
     {
-        var component = new T { gameObject = this, name = name };
+        var component = new T { gameObject = this };
         components.Add(component);
         return component;
     }
