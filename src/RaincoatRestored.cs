@@ -58,8 +58,8 @@ public class RaincoatRestored : BaseUnityPlugin
         Harmony.CreateAndPatchAll(GetType());
         Language.onCurrentLanguageChanged += () =>
         {
-            var LanguageMod = Language.currentLanguage;
-            var pickup = LanguageMod?.name switch
+            var language = Language.currentLanguage;
+            var pickup = language?.name switch
             {
                 "en" => "Become immune to all debuffs. Increase maximum health.",
                 "de" => "Werde immun gegen alle Debuffs. Erhöhe die maximale Gesundheit.",
@@ -78,8 +78,8 @@ public class RaincoatRestored : BaseUnityPlugin
             {
                 return;
             }
-            LanguageMod.SetStringByToken("ITEM_IMMUNETODEBUFF_PICKUP", pickup);
-            LanguageMod.SetStringByToken("ITEM_IMMUNETODEBUFF_DESC", LanguageMod.name switch
+            language.SetStringByToken("ITEM_IMMUNETODEBUFF_PICKUP", pickup);
+            language.SetStringByToken("ITEM_IMMUNETODEBUFF_DESC", language.name switch
             {
                 "en" => "Whenever you would receive a <style=cIsDamage>debuff</style>, prevent it. Increases <style=cIsHealing>maximum health</style> by <style=cIsHealing>100</style> <style=cStack>(+100 per stack)</style>.",
                 "de" => "Wann immer du einen <style=cIsDamage>Debuff</style> erhalten würdest, wehre ihn ab. Erhöht <style=cIsHealing>maximale Gesundheit</style> um <style=cIsHealing>100</style> <style=cStack>(+100 pro Stapel)</style>.",
