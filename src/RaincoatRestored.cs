@@ -37,7 +37,7 @@ public class RaincoatRestored : BaseUnityPlugin
             {
                 target = null;
                 yield return new CodeInstruction(OpCodes.Ldarg_0);
-                yield return Transpilers.EmitDelegate<Func<float, RoR2.CharacterBody, float>>((health, body)=>
+                yield return Transpilers.EmitDelegate<Func<float, CharacterBody, float>>((health, body)=>
                     body.inventory ? health + body.inventory.GetItemCount(DLC1Content.Items.ImmuneToDebuff) * 100 : health
                 );
             }
