@@ -8,7 +8,7 @@ using RoR2.Items;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
 namespace Prototype;
-[BepInPlugin("prototype.raincoat", "RaincoatRestored", "0.1.0")]
+[BepInPlugin(identifier, "RaincoatRestored", version)]
 public class RaincoatRestored : BaseUnityPlugin
 {
     public const string identifier = "prototype.raincoat";
